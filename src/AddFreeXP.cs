@@ -19,7 +19,7 @@ public void Update ()
 	if (Input.GetKeyUp(KeyCode.T))
 	{
 		AddXP();
-		Debug.Log("************* XP ADDED: + 5000");
+		Debug.Log("************* XP ADDED: + 20000");
 	}
 }
 

@@ -84,6 +84,8 @@ public class game : MonoBehaviour {
 		winScreen.SetActive(false);
 
 		carScript = GameObject.FindGameObjectWithTag("car").GetComponent<Car>();
+		trailerObject = GameObject.FindGameObjectWithTag("trailer");
+		isTrailer = trailerObject != null;
 		experienceScript = GameObject.Find("game").GetComponent<Experience>();
 		carControllerV2Script = GameObject.FindGameObjectWithTag("car").GetComponent<CarControllerV2>();
 
