@@ -269,7 +269,7 @@ namespace UnityEngine
 			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
 		}
 
-		internal static object Call(object target, string name, params object[] args)
+		internal static void Call(object target, string name, params object[] args)
 		{
 			string key = target.GetType() + "." + name + args.Length;
 			MethodInfo m;
@@ -277,13 +277,12 @@ namespace UnityEngine
 				methods[key] = m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 					.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
 			if (m == null)
-				return null;
+				return;
 			object result = null;
 			try { result = m.Invoke(target, args); }
 			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 			if (result is IEnumerator && target is MonoBehaviour)
 				((MonoBehaviour)target).StartCoroutine((IEnumerator)result);
-			return result;
 		}
 
 		// A message to each enabled script of each active object; Start once before the others.
