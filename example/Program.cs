@@ -7,6 +7,8 @@ using UnityEngine.UI;
 
 public static class Program
 {
+	static readonly string[] commands = { "wait", "key", "send", "put", "joy", "show" };
+
 	public static void Main()
 	{
 		Scenes.Register();
@@ -36,6 +38,8 @@ public static class Program
 
 	static void Do(string[] w)
 	{
+		if (Array.IndexOf(commands, w[0]) < 0)
+			throw new ArgumentException("unknown command " + w[0]);
 		GameObject target = w.Length > 1 ? Engine.FindAny(w[1]) : null;
 		if (w[0] != "wait" && w[0] != "key" && target == null)
 			throw new ArgumentException("no object " + (w.Length > 1 ? w[1] : ""));
@@ -66,8 +70,6 @@ public static class Program
 				Console.WriteLine(target.name + (target.activeInHierarchy ? " active" : " inactive") + " at " + target.transform.position
 					+ (text ? " \"" + text.text + "\" " + text.color : "") + (image ? " " + image.color : ""));
 				break;
-			default:
-				throw new ArgumentException("unknown command " + w[0]);
 		}
 	}
 

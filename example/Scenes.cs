@@ -183,7 +183,11 @@ public static class Scenes
 			stop.AddComponent<AudioSource>().clip = new AudioClip { name = "BusDoorOpen" };
 			GameObject people = At(Obj("People", stop), 3, 0, 50 * (i + 1));
 			if (i == 0)
-				stop.AddComponent<Objective1>().peopleBusStation = people;
+			{
+				Objective1 first = stop.AddComponent<Objective1>();
+				first.peopleBusStation = people;
+				first.soundBusDoorOpen = stop.audio.clip;
+			}
 			else if (i == 1)
 				stop.AddComponent<Objective>().gameObject.AddComponent<Objective2>();
 			else

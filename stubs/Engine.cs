@@ -62,7 +62,8 @@ namespace UnityEngine
 			if (value)
 				Engine.Wake();
 			else
-				Engine.routines.RemoveAll(r => !r.owner.gameObject.activeInHierarchy);
+				foreach (Engine.Routine r in Engine.routines)
+					r.done |= !r.owner.gameObject.activeInHierarchy;
 		}
 
 		public T AddComponent<T>() where T : Component, new()
@@ -182,7 +183,7 @@ namespace UnityEngine
 
 		// The load happens at the end of the frame.
 		public static void LoadLevel(string name) { Engine.pending = name; }
-		public static void LoadLevel(int index) { Engine.pending = Engine.scenes[index].Key; }
+		public static void LoadLevel(int index) { Engine.pending = index >= 0 && index < Engine.scenes.Count ? Engine.scenes[index].Key : index.ToString(); }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); }
 		public static void Quit() { Engine.quit = true; }
 	}
@@ -203,7 +204,8 @@ namespace UnityEngine
 		static bool building, waking, again;
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
-		// A coroutine, or an Invoke when method is set; it runs once time reaches at.
+		// A coroutine, or an Invoke when method is set; it runs once time reaches at. A done one runs no
+		// more and leaves the list at the end of the frame.
 		internal class Routine
 		{
 			public MonoBehaviour owner;
@@ -211,21 +213,29 @@ namespace UnityEngine
 			public string method;
 			public double at;
 			public int frame;
+			public bool done;
 		}
 
 		public static void AddScene(string name, Action build) { scenes.Add(new KeyValuePair<string, Action>(name, build)); }
 
-		// Every object goes, the scene's builder runs, then Awake.
+		// Every object goes, the scene's builder runs, then Awake. A scene not in the build leaves the
+		// current one as it is.
 		public static void LoadNow(string name)
 		{
+			int index = scenes.FindIndex(s => s.Key == name);
+			pending = null;
+			if (index < 0)
+			{
+				Console.WriteLine("error: scene " + name + " is not in the build");
+				return;
+			}
 			foreach (GameObject o in objects)
 				o.destroyed = true;
 			objects.Clear();
 			routines.Clear();
 			doomed.Clear();
 			Physics.touching.Clear();
-			pending = null;
-			Application.loadedLevel = scenes.FindIndex(s => s.Key == name);
+			Application.loadedLevel = index;
 			Application.loadedLevelName = name;
 			Console.WriteLine("Scene " + name);
 			building = true;
@@ -300,13 +310,13 @@ namespace UnityEngine
 		{
 			if (r.method != null)
 			{
-				routines.Remove(r);
+				r.done = true;
 				Call(r.owner, r.method);
 				return;
 			}
 			if (!r.body.MoveNext())
 			{
-				routines.Remove(r);
+				r.done = true;
 				return;
 			}
 			WaitForSeconds wait = r.body.Current as WaitForSeconds;
@@ -328,7 +338,7 @@ namespace UnityEngine
 			}
 			Send("Update");
 			foreach (Routine r in routines.ToArray())
-				if (routines.Contains(r) && frameCount >= r.frame && time + 1e-5 >= r.at)
+				if (!r.done && frameCount >= r.frame && time + 1e-5 >= r.at)
 					Step(r);
 			Send("OnGUI");
 			keys.Clear();
@@ -344,7 +354,7 @@ namespace UnityEngine
 			foreach (GameObject o in objects)
 				o.destroyed |= o.transform.parent != null && o.transform.parent.gameObject.destroyed;
 			objects.RemoveAll(o => o.destroyed);
-			routines.RemoveAll(r => r.owner.destroyed || r.owner.gameObject.destroyed);
+			routines.RemoveAll(r => r.done || r.owner.destroyed || r.owner.gameObject.destroyed);
 			if (pending != null)
 				LoadNow(pending);
 		}

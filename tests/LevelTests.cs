@@ -116,6 +116,7 @@ public class LevelTests : Play
 		Assert.True(cameras.BusStationCamera.enabled && !cameras.MainCamera.enabled);
 		Assert.False(bus.canControl || O("GUI").activeSelf);
 		Assert.True(C<AudioSource>("BusStop1").isPlaying);
+		Assert.Same(C<AudioSource>("BusStop1").clip, C<Objective1>("BusStop1").soundBusDoorOpen);
 		Wait(1.8f);
 		Assert.True(O("People").activeSelf);
 		Wait(0.2f);
