@@ -114,6 +114,9 @@ Invoke("GoogleButtonClicked", 2.0f);
 // *** LIKE FACEBOOK ***
 public void LikeButtonClicked ()
 {
+	// A second click within the delay finds the reward already claimed.
+	if (PlayerPrefs.GetInt("LikeButtonPressed") == 3)
+		return;
 	likeButton.SetActive (false);
 	likeButtonPressed.SetActive (true);
 	// Setting the flag to 3 makes Awake show the claimed state on later loads.
@@ -128,6 +131,8 @@ public void LikeButtonClicked ()
 // *** FOLLOW TWITTER ***
 public void FollowButtonClicked ()
 {
+	if (PlayerPrefs.GetInt("FollowButtonPressed") == 3)
+		return;
 	followButton.SetActive (false);
 	followButtonPressed.SetActive (true);
 	PlayerPrefs.SetInt("FollowButtonPressed", 3);
@@ -140,6 +145,8 @@ public void FollowButtonClicked ()
 // *** SUBSCRIBE YOUTUBE ***
 public void SubscribeButtonClicked ()
 {
+	if (PlayerPrefs.GetInt("SubscribeButtonPressed") == 3)
+		return;
 	subscribeButton.SetActive (false);
 	subscribeButtonPressed.SetActive (true);
 	PlayerPrefs.SetInt("SubscribeButtonPressed", 3);
@@ -152,6 +159,8 @@ public void SubscribeButtonClicked ()
 // *** GOOGLE PLUS ***
 public void GoogleButtonClicked ()
 {
+	if (PlayerPrefs.GetInt("GoogleButtonPressed") == 3)
+		return;
 	googleButton.SetActive (false);
 	googleButtonPressed.SetActive (true);
 	PlayerPrefs.SetInt("GoogleButtonPressed", 3);

@@ -110,7 +110,8 @@ public class Objective : MonoBehaviour
 		}
 
 		yield return new WaitForSeconds(2);
-		peopleBusStation.SetActive (false);
+		if(peopleBusStation != null)
+			peopleBusStation.SetActive (false);
 		yield return new WaitForSeconds(3);
 
 		objManager.isObjectiveCompleted [curBusStation] = true;

@@ -113,7 +113,8 @@ public class ObjectiveFinale : MonoBehaviour
 		}
 		
 		yield return new WaitForSeconds(2);
-		peopleBusStation.SetActive (false);
+		if(peopleBusStation != null)
+			peopleBusStation.SetActive (false);
 		yield return new WaitForSeconds(3);
 		
 		objManager.isObjectiveCompleted [curBusStation] = true;

@@ -18,6 +18,7 @@ public class ObjectiveManager : MonoBehaviour
 	public int nextBusStation;
 	Experience experienceScript;
 	game gameScript;
+	bool crashedMenuStarted;
 
 	#endregion
 	
@@ -62,9 +63,12 @@ public class ObjectiveManager : MonoBehaviour
 	{
 		bool booleanTrue = true;
 		
-		//When the Player has no more experience, it will do the CrashedMenu
-		if (experienceScript.currentLevelXP <= -500)
+		//When the Player has no more experience, it will do the CrashedMenu, once
+		if (experienceScript.currentLevelXP <= -500 && !crashedMenuStarted)
+		{
+			crashedMenuStarted = true;
 			StartCoroutine(gameScript.CrashedMenu());
+		}
 		
 		for (int on = 0; on <= isObjectiveCompleted.Length - 1; on++) 
 		{

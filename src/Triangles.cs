@@ -9,6 +9,7 @@ public class Triangles : MonoBehaviour
 {
 	public static Mesh[] meshes;
 	public static int currentTris;
+	public static int currentWidth;
 
 	/// <summary>
 	/// Unity's null check is also true for destroyed meshes, so destroyed entries force a rebuild.
@@ -53,8 +54,8 @@ public class Triangles : MonoBehaviour
 
 	public static Mesh[] GetMeshes(int totalWidth, int totalHeight)
 	{
-		// The cache is reused whenever the cell count matches, e.g. 200x150 = 30000 cells.
-		if (HasMeshes() && currentTris == (totalWidth * totalHeight))
+		// The cache is reused while the width and the cell count match, e.g. 200x150 = 30000 cells.
+		if (HasMeshes() && currentTris == (totalWidth * totalHeight) && currentWidth == totalWidth)
 		{
 			return meshes;
 		}
@@ -64,11 +65,14 @@ public class Triangles : MonoBehaviour
 		int maxTris = 65000 / 3;
 		int total = totalWidth * totalHeight;
 		currentTris = total;
+		currentWidth = totalWidth;
 
 		// For example, 30000 cells need 2 meshes: one of 21666 triangles and one of 8334. Zero
 		// cells gives an empty array.
 		int numMeshes = Mathf.CeilToInt(1.0f * total / (1.0f * maxTris));
 
+		// The old meshes are DontSave, so they are freed before the new ones are made.
+		Cleanup();
 		meshes = new Mesh[numMeshes];
 
 		int i = 0;

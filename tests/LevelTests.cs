@@ -93,6 +93,10 @@ public class LevelTests : Play
 		HitBarrier(5);
 		Assert.Equal(-500, xp.currentLevelXP);
 		Assert.True(O("FailedScreen").activeSelf);
+		// The fail screen's sequence runs once and ends.
+		Wait(2);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Empty(Engine.routines);
 	}
 
 	[Fact]
@@ -138,6 +142,21 @@ public class LevelTests : Play
 		Assert.Equal(0f, bus.reverseAlarm.volume);
 		Assert.True(C<AudioSource>("Music").isPlaying);
 		Assert.Equal(1600, PlayerPrefs.GetInt("xpTotal"));
+		Assert.True(O("WinScreen").activeSelf);
+	}
+
+	[Fact]
+	public void StopsWithoutPeopleStillCountAndTheLastOneWins()
+	{
+		Load("Level1_Main");
+		for (GameObject people = O("People"); people != null; people = O("People"))
+			people.name = "Crowd";
+		for (int i = 1; i <= 3; i++)
+		{
+			Put("Bus", 0, 50 * i);
+			Wait(5.2f);
+		}
+		Assert.Equal("0", C<Text>("BusStopsText").text);
 		Assert.True(O("WinScreen").activeSelf);
 	}
 

@@ -208,7 +208,7 @@ public class MenuTests : Play
 		Assert.Equal(new[] { 21666 * 3, 8334 * 3 }, meshes.Select(m => m.vertices.Length));
 		Assert.Equal(new Vector2(1 / 200f, 1 / 150f), meshes[0].uv2[201 * 3]);
 		Assert.Equal(new Vector3(-1 + 2 / 200f, -1 + 2 / 150f, 1), meshes[0].vertices[201 * 3 + 2]);
-		Assert.Same(meshes, Triangles.GetMeshes(150, 200));
+		Assert.Same(meshes, Triangles.GetMeshes(200, 150));
 		UnityEngine.Object.Destroy(meshes[1]);
 		Engine.Frame();
 		Mesh[] rebuilt = Triangles.GetMeshes(200, 150);
