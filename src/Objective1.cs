@@ -37,7 +37,7 @@ public class Objective1 : MonoBehaviour {
 		gui = GameObject.Find("GUI");
 		mobileGUI = GameObject.Find("MobileGUI");
 
-		objManager = ((ObjectiveManager)(GameObject.Find("game").GetComponent(typeof(ObjectiveManager))));
+		objManager = GameObject.Find("game").GetComponent<ObjectiveManager>();
 		gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<game>();
 		carControllerV2Script = GameObject.FindGameObjectWithTag("car").GetComponent<CarControllerV2>();
 		cameraSwitcherScript = GameObject.Find("_GameManager").GetComponent<CameraSwitcher>();
@@ -49,31 +49,23 @@ public class Objective1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		int contains = 0;
-		Bounds dBox = new Bounds();
-		float velKmh = 0.0f;
-		GameObject GODriver = GameObject.FindGameObjectWithTag("car");
-		if(GODriver) {
-			dBox = gameObject.collider.bounds;
+		int sensorCount = 0;
+		Bounds parkingSpot;
+		float velKmh;
+		GameObject carObject = GameObject.FindGameObjectWithTag("car");
+		if(carObject) {
+			parkingSpot = gameObject.collider.bounds;
 			GameObject[] sensors = GameObject.FindGameObjectsWithTag("carsensor");
-			{
-				var TempList = sensors;
-				int TempIndex = 0;
-				var TempListLength = TempList.Length;
-				for(; TempIndex < TempListLength; ++TempIndex) {
-					var sensor = TempList[TempIndex];
-					if(dBox.Contains(sensor.transform.position)) {
-						contains++;
-					}
+			foreach(GameObject sensor in sensors) {
+				if(parkingSpot.Contains(sensor.transform.position)) {
+					sensorCount++;
 				}
 			}
 			// At least 4 carsensor objects must lie inside this collider's world-space
 			// axis-aligned bounds.
-			if(contains >= 4) {
-				var rigid = GODriver.rigidbody;
-				Vector3 vel = rigid.velocity;
+			if(sensorCount >= 4) {
 				// m/s times 3.6 gives km/h, so the 5 km/h limit is about 1.39 m/s.
-				velKmh = vel.magnitude * 3.6f;
+				velKmh = carObject.rigidbody.velocity.magnitude * 3.6f;
 				if(velKmh < 5 && !BusStationAnimationCompleted) {
 					objectiveCompleted = true;
 					curBusStation = PlayerPrefs.GetInt("NextBusStation");

@@ -18,28 +18,20 @@ public class parkingspot : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		int contains = 0;
-		Bounds dBox = new Bounds();
-		float velKmh = 0.0f;
-		GameObject GODriver = GameObject.FindGameObjectWithTag("trailer");
-		if(GODriver) {
-			dBox = gameObject.collider.bounds;
+		int sensorCount = 0;
+		Bounds parkingSpot;
+		float velKmh;
+		GameObject trailerObject = GameObject.FindGameObjectWithTag("trailer");
+		if(trailerObject) {
+			parkingSpot = gameObject.collider.bounds;
 			GameObject[] sensors = GameObject.FindGameObjectsWithTag("sensor");
-			{
-				var TempList = sensors;
-				int TempIndex = 0;
-				var TempListLength = TempList.Length;
-				for(; TempIndex < TempListLength; ++TempIndex) {
-					var sensor = TempList[TempIndex];
-					if(dBox.Contains(sensor.transform.position)) {
-						contains++;
-					}
+			foreach(GameObject sensor in sensors) {
+				if(parkingSpot.Contains(sensor.transform.position)) {
+					sensorCount++;
 				}
 			}
-			if(contains >= 5) {
-				var rigid = GODriver.rigidbody;
-				Vector3 vel = rigid.velocity;
-				velKmh = vel.magnitude * 3.6f;
+			if(sensorCount >= 5) {
+				velKmh = trailerObject.rigidbody.velocity.magnitude * 3.6f;
 				if(velKmh < 0.5f) {
 					// Written on every frame, so leaving the spot clears the flag. With no trailer
 					// present, the flag is left as it is.
