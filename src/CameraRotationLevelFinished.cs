@@ -28,9 +28,8 @@ public class CameraRotationLevelFinished : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool booleanTrue = true;
 		//Rotate the Camera around the Target
-		if (cameraSwitcherScript.LevelFinishCamera.enabled == booleanTrue || gameScript.crashed == booleanTrue) {
+		if (cameraSwitcherScript.LevelFinishCamera.enabled || gameScript.crashed) {
 			if(!hasPosition)
 			{
 				// Get a position and rotate the Camera around that position

@@ -74,15 +74,13 @@ public class Car0 : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool booleanTrue = true;
-
 		//Keep track of the Speed
 		if (joyBrake.tapCount == 0) {
 			carSpeed = (int)(rigidbody.velocity.magnitude * 5);
 		}
 
 		// Check if we need to brake
-		if (joyBrake.tapCount > 0 || clear == booleanTrue)
+		if (joyBrake.tapCount > 0 || clear)
 		{
 			if(carSpeed > 0.01f || carSpeed < -0.01f)
 			{

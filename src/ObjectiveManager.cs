@@ -61,8 +61,6 @@ public class ObjectiveManager : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		bool booleanTrue = true;
-		
 		//When the Player has no more experience, it will do the CrashedMenu, once
 		if (experienceScript.currentLevelXP <= -500 && !crashedMenuStarted)
 		{
@@ -72,7 +70,7 @@ public class ObjectiveManager : MonoBehaviour
 		
 		for (int on = 0; on <= isObjectiveCompleted.Length - 1; on++) 
 		{
-			if(isObjectiveCompleted[on] == booleanTrue)
+			if(isObjectiveCompleted[on])
 			{
 				//Do the Reward for Passing that Bus Station Objective
 				Reward();

@@ -112,7 +112,6 @@ public class game : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		const bool _true = true;
 		// For example, timeLeft 125.7 gives min 2 and sec 5, shown as "02:05".
 		min = (int)(timeLeft/60);
 		sec = (int)(timeLeft%60);
@@ -171,14 +170,14 @@ public class game : MonoBehaviour {
 
 		if(isTrailer) 
 		{
-			if(carParked == _true && trailerParked == _true)
+			if(carParked && trailerParked)
 			{
 				NextLevel();
 			}
 		}
 		else
 		{
-			if(carParked == _true)
+			if(carParked)
 			{
 				NextLevel();
 			}
