@@ -103,10 +103,10 @@ public class Car0 : MonoBehaviour
 				frontLeft.brakeTorque = 0;
 
 				//Reverse
-				backRight.motorTorque = (maxTorque * -1 ) * Time.deltaTime;
-				backLeft.motorTorque = (maxTorque * -1 ) * Time.deltaTime;
-				frontRight.motorTorque = (maxTorque * -1 ) * Time.deltaTime;
-				frontLeft.motorTorque = (maxTorque * -1 ) * Time.deltaTime;
+				backRight.motorTorque = -maxTorque * Time.deltaTime;
+				backLeft.motorTorque = -maxTorque * Time.deltaTime;
+				frontRight.motorTorque = -maxTorque * Time.deltaTime;
+				frontLeft.motorTorque = -maxTorque * Time.deltaTime;
 			}
 		}
 		else
@@ -119,10 +119,10 @@ public class Car0 : MonoBehaviour
 			if (joyGas.tapCount > 0 && !crashed && !lostObj && !outOfTime && !clear)
 			{
 				// Give each wheelcollider torque and time to make them actually work good
-				backRight.motorTorque = (maxTorque * 1 ) * Time.deltaTime;
-				backLeft.motorTorque = (maxTorque * 1 ) * Time.deltaTime;
-				frontRight.motorTorque = (maxTorque * 1 ) * Time.deltaTime;
-				frontLeft.motorTorque = (maxTorque * 1 ) * Time.deltaTime;
+				backRight.motorTorque = maxTorque * Time.deltaTime;
+				backLeft.motorTorque = maxTorque * Time.deltaTime;
+				frontRight.motorTorque = maxTorque * Time.deltaTime;
+				frontLeft.motorTorque = maxTorque * Time.deltaTime;
 			}
 			else 
 			{

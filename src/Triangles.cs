@@ -69,7 +69,7 @@ public class Triangles : MonoBehaviour
 
 		// For example, 30000 cells need 2 meshes: one of 21666 triangles and one of 8334. Zero
 		// cells gives an empty array.
-		int numMeshes = Mathf.CeilToInt(1.0f * total / (1.0f * maxTris));
+		int numMeshes = Mathf.CeilToInt(1.0f * total / maxTris);
 
 		// The old meshes are DontSave, so they are freed before the new ones are made.
 		Cleanup();
@@ -116,9 +116,9 @@ public class Triangles : MonoBehaviour
 			vertices[offs+1] = pos;
 			vertices[offs+2] = pos;
 
-			uvs[offs+0] = new Vector2(0, 0) * 1;
-			uvs[offs+1] = new Vector2(1, 0) * 1;
-			uvs[offs+2] = new Vector2(0, 1) * 1;
+			uvs[offs+0] = new Vector2(0, 0);
+			uvs[offs+1] = new Vector2(1, 0);
+			uvs[offs+2] = new Vector2(0, 1);
 	 
 			uvtris[offs+0] = new Vector2(u, v);
 			uvtris[offs+1] = new Vector2(u, v);

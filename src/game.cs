@@ -121,7 +121,7 @@ public class game : MonoBehaviour {
 		{
 			if(timeLeft > 0)
 			{
-				timeLeft -= 1 * Time.deltaTime;
+				timeLeft -= Time.deltaTime;
 			}
 			else
 			{
@@ -136,7 +136,7 @@ public class game : MonoBehaviour {
 		{
 			if(timer < timerDelay)
 			{
-				timer += 1 * Time.deltaTime;
+				timer += Time.deltaTime;
 			}
 			else
 			{
