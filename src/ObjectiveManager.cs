@@ -49,9 +49,9 @@ public class ObjectiveManager : MonoBehaviour
 
 		//Create the isObjectiveCompleted array and make all the values false
 		isObjectiveCompleted = new bool[busStations.Length];
-		for (int on = 0; on <= isObjectiveCompleted.Length - 1; on++) 
+		for (int i = 0; i <= isObjectiveCompleted.Length - 1; i++) 
 		{
-			isObjectiveCompleted[on] = false;
+			isObjectiveCompleted[i] = false;
 		}
 
 		nextBusStation = 0;
@@ -68,28 +68,28 @@ public class ObjectiveManager : MonoBehaviour
 			StartCoroutine(gameScript.CrashedMenu());
 		}
 		
-		for (int on = 0; on <= isObjectiveCompleted.Length - 1; on++) 
+		for (int i = 0; i <= isObjectiveCompleted.Length - 1; i++) 
 		{
-			if(isObjectiveCompleted[on])
+			if(isObjectiveCompleted[i])
 			{
 				//Do the Reward for Passing that Bus Station Objective
 				Reward();
 				//Set that Bool to false, so in the next Update it won't be true
-				isObjectiveCompleted[on] = false;
+				isObjectiveCompleted[i] = false;
 				//Deactivate the Bus Station
-				busStations[on].SetActive (false);
+				busStations[i].SetActive (false);
 				
 				//Check if the Next Bus Station exists when we set it active
-				if(on+1 < isObjectiveCompleted.Length)
+				if(i+1 < isObjectiveCompleted.Length)
 				{
-					busStations[on+1].SetActive (true);
+					busStations[i+1].SetActive (true);
 					nextBusStation += 1;
 					PlayerPrefs.SetInt ("NextBusStation", nextBusStation);
 				}
 				//If the last Bus Station is where we are, we keep it active
-				else if(on+1 == isObjectiveCompleted.Length)
+				else if(i+1 == isObjectiveCompleted.Length)
 				{
-					busStations[on].SetActive (true);
+					busStations[i].SetActive (true);
 					experienceScript.LevelCompletedReward();
 					gameScript.carParked = true;
 				}

@@ -257,28 +257,27 @@ public class game : MonoBehaviour {
 
 	public virtual void OnGUI() {
 		GUI.skin = skin;
-		string formattedTime = FormatTime();
-		timerText.text = string.Empty + formattedTime;
+		timerText.text = FormatTime();
 	}
 
 	/// <summary>
 	/// Pads both parts to two digits: min 3 and sec 7 give "03:07". Minutes above 99 simply widen.
 	/// </summary>
 	public virtual string FormatTime() {
-		string rateOfChange = null;
+		string formattedTime = null;
 		if(min < 10) {
-			rateOfChange = "0" + min.ToString() + ":";
+			formattedTime = "0" + min.ToString() + ":";
 		}
 		else {
-			rateOfChange = min.ToString() + ":";
+			formattedTime = min.ToString() + ":";
 		}
 		if(sec < 10) {
-			rateOfChange = rateOfChange + "0" + sec;
+			formattedTime = formattedTime + "0" + sec;
 		}
 		else {
-			rateOfChange = rateOfChange + sec;
+			formattedTime = formattedTime + sec;
 		}
-		return rateOfChange;
+		return formattedTime;
 	}
 
 	public virtual IEnumerator CrashedMenu() {
