@@ -26,7 +26,7 @@ public void Update ()
 public void AddXP()
 {
 xpTotal = xpTotal + 20000;
-xpTotalText.text = (xpTotal) + " XP";
+xpTotalText.text = xpTotal + " XP";
 
 PlayerPrefs.SetInt("xpTotal", xpTotal);
 }

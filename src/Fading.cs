@@ -23,7 +23,7 @@ public void Update ()
 public float BeginFade (int direction)
 {
 	fadeDir = direction;
-	return (fadeTime);
+	return fadeTime;
 }
 
 }

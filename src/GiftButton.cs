@@ -124,7 +124,7 @@ public void LikeButtonClicked ()
 	textSmallFB.text = "You have already claimed your reward";
 	// Adds 2000 to the total read in Awake, then saves it and updates the label.
 	xpTotal = xpTotal + 2000;
-	xpTotalText.text = (xpTotal) + " XP";
+	xpTotalText.text = xpTotal + " XP";
 	PlayerPrefs.SetInt("xpTotal", xpTotal);
 }
 
@@ -138,7 +138,7 @@ public void FollowButtonClicked ()
 	PlayerPrefs.SetInt("FollowButtonPressed", 3);
 	textSmallTW.text = "You have already claimed your reward";
 	xpTotal = xpTotal + 2000;
-	xpTotalText.text = (xpTotal) + " XP";
+	xpTotalText.text = xpTotal + " XP";
 	PlayerPrefs.SetInt("xpTotal", xpTotal);
 }
 
@@ -152,7 +152,7 @@ public void SubscribeButtonClicked ()
 	PlayerPrefs.SetInt("SubscribeButtonPressed", 3);
 	textSmallYT.text = "You have already claimed your reward";
 	xpTotal = xpTotal + 2000;
-	xpTotalText.text = (xpTotal) + " XP";
+	xpTotalText.text = xpTotal + " XP";
 	PlayerPrefs.SetInt("xpTotal", xpTotal);
 }
 
@@ -166,7 +166,7 @@ public void GoogleButtonClicked ()
 	PlayerPrefs.SetInt("GoogleButtonPressed", 3);
 	textSmallGP.text = "You have already claimed your reward";
 	xpTotal = xpTotal + 2000;
-	xpTotalText.text = (xpTotal) + " XP";
+	xpTotalText.text = xpTotal + " XP";
 	PlayerPrefs.SetInt("xpTotal", xpTotal);
 }
 
