@@ -38,7 +38,7 @@ public class CameraRotationLevelFinished : MonoBehaviour
 				hasPosition = true;
 			} 
 
-			transform.RotateAround(point,new Vector3(0.0f,1.0f,0.0f), 20 * Time.deltaTime * rotationSpeed);
+			transform.RotateAround(point, Vector3.up, 20 * Time.deltaTime * rotationSpeed);
 		}
 	}
 }
