@@ -24,9 +24,7 @@ gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<game>();
 /// </summary>
 public void OnTriggerEnter ( Collider col )
 {
-string tag = col.gameObject.tag;
-  
-	if (tag == "car")
+	if (col.gameObject.tag == "car")
 	{
 	gameScript.Crashed();
 	tooManyMistakes.text = "Drive more carefully next time. Please try again!";
